@@ -41,7 +41,7 @@ namespace melreVel
                 security = new EventWaitHandleSecurity();
                 EventWaitHandleAccessRule rule;
                 rule = new EventWaitHandleAccessRule(
-                    "Administrators",
+                    "BUILTIN\\Administrators",
                     EventWaitHandleRights.FullControl,
                     AccessControlType.Allow);
                 // With the global prefix, full access is granted to Administrators only. Processes

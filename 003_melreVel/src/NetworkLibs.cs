@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.NetworkInformation;
@@ -8,6 +9,22 @@ namespace melreVel
 {
     public static class NetworkLibs
     {
+        /// <summary>
+        /// Returns the duplicate address detection state. Where the runtime does not report it
+        /// (Mono throws NotImplementedException), an address it lists counts as Preferred.
+        /// </summary>
+        private static DuplicateAddressDetectionState AddressState(UnicastIPAddressInformation uip)
+        {
+            try
+            {
+                return uip.DuplicateAddressDetectionState;
+            }
+            catch (NotImplementedException)
+            {
+                return DuplicateAddressDetectionState.Preferred;
+            }
+        }
+
         public static List<InterfaceParam> GetNetworkInterfaceList()
         {
             List<InterfaceParam> l = new List<InterfaceParam>();
@@ -31,11 +48,11 @@ namespace melreVel
                             // Every IPv4 and IPv6 unicast address is recorded with its duplicate
                             // address detection state, whatever that state is. Filtering by state
                             // is left to the reader of the list.
-                            ifaceparam.AddIPv4(uip.Address.ToString(), uip.DuplicateAddressDetectionState);
+                            ifaceparam.AddIPv4(uip.Address.ToString(), AddressState(uip));
                         }
                         else if (uip.Address.AddressFamily == AddressFamily.InterNetworkV6)
                         {
-                            ifaceparam.AddIPv6(uip.Address.ToString(), uip.DuplicateAddressDetectionState);
+                            ifaceparam.AddIPv6(uip.Address.ToString(), AddressState(uip));
                         }
                     }
                     l.Add(ifaceparam);
@@ -64,7 +81,7 @@ namespace melreVel
                         // Only a Preferred address counts as active, so tentative, duplicate or
                         // deprecated addresses are passed over and the first preferred IPv4
                         // address is returned.
-                        if (uip.Address.AddressFamily == AddressFamily.InterNetwork && uip.DuplicateAddressDetectionState == DuplicateAddressDetectionState.Preferred)
+                        if (uip.Address.AddressFamily == AddressFamily.InterNetwork && AddressState(uip) == DuplicateAddressDetectionState.Preferred)
                         {
                             return uip.Address;
                         }
@@ -86,7 +103,7 @@ namespace melreVel
 
                     foreach (UnicastIPAddressInformation uip in iface_ip_prop.UnicastAddresses)
                     {
-                        if (uip.Address.AddressFamily == AddressFamily.InterNetwork && uip.DuplicateAddressDetectionState == DuplicateAddressDetectionState.Preferred)
+                        if (uip.Address.AddressFamily == AddressFamily.InterNetwork && AddressState(uip) == DuplicateAddressDetectionState.Preferred)
                         {
                             byte[] ipadrbytes = uip.Address.GetAddressBytes();
                             byte[] maskbytes = uip.IPv4Mask.GetAddressBytes();
@@ -119,7 +136,7 @@ namespace melreVel
                     IPInterfaceProperties iface_ip_prop = ni.GetIPProperties();
                     foreach (UnicastIPAddressInformation uip in iface_ip_prop.UnicastAddresses)
                     {
-                        if (uip.Address.AddressFamily == AddressFamily.InterNetworkV6 && uip.DuplicateAddressDetectionState == DuplicateAddressDetectionState.Preferred)
+                        if (uip.Address.AddressFamily == AddressFamily.InterNetworkV6 && AddressState(uip) == DuplicateAddressDetectionState.Preferred)
                         {
                             return uip.Address;
                         }
