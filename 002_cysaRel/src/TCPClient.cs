@@ -29,9 +29,9 @@ namespace cysaRel
 
             //送信先 ( addrが指定されていない場合はLAN内の全てのホストに送信される )
             UdpClient con = new UdpClient();
-            // Port 0 is used as the destination; with a null address the packet goes to the
-            // limited broadcast address.
-            IPEndPoint target = ((addr == null) ? new IPEndPoint(IPAddress.Broadcast, 0) : new IPEndPoint(addr, 0));
+            // Port 9 (discard), the usual Wake-on-LAN port, is used as the destination; with a
+            // null address the packet goes to the limited broadcast address.
+            IPEndPoint target = ((addr == null) ? new IPEndPoint(IPAddress.Broadcast, 9) : new IPEndPoint(addr, 9));
             con.EnableBroadcast = true;
 
             // 6 bytes of 0xFF plus the MAC repeated 16 times: 6 + 16 * 6 = 102.
