@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
@@ -76,6 +78,39 @@ namespace eSavingTests
                 throw new TimeoutException("dalvaRix did not end");
             if (failure != null)
                 ExceptionDispatchInfo.Capture(failure).Throw();
+        }
+
+        /// <summary>
+        /// Calls a control's own On... method, which raises the event as user input would.
+        /// </summary>
+        public static void Raise(Control control, string onEvent, EventArgs args)
+        {
+            control.GetType().GetMethod(onEvent, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { args.GetType() }, null).Invoke(control, new object[] { args });
+        }
+
+        /// <summary>
+        /// Answers the next message boxes, in turn, with the given results, from a timer that runs
+        /// inside the box's modal loop. Each box is recorded as "caption: text".
+        /// </summary>
+        public static List<string> AnswerBoxes(params DialogResult[] answers)
+        {
+            List<string> shown = new List<string>();
+            Form answered = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !(f is dalvaRix.MainForm) && f != answered);
+                if (box == null)
+                    return;
+                // Mono's message box keeps its text in this field.
+                shown.Add(box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                answered = box;
+                box.DialogResult = answers[shown.Count - 1];
+                if (shown.Count == answers.Length)
+                    timer.Dispose();
+            };
+            timer.Start();
+            return shown;
         }
 
         /// <summary>
