@@ -124,6 +124,27 @@ namespace eSavingTests
         }
 
         [Fact]
+        public void J12_WithALocalMACTheClientWaitsForThatAdapterBeforeConnecting()
+        {
+            TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            int port = ((IPEndPoint)server.LocalEndpoint).Port;
+            ClientParams absent = new ClientParams();
+            absent.SetConnectInfoIPv4("00-00-5E-00-53-FF", false, "", "", "127.0.0.1", IPAddress.Loopback, port);
+            ClientSystem.Start(absent);
+            Assert.True(WaitFor(() => status.Check(GlobalEvents.WaitMasterLoopStart), 2000));
+            Thread.Sleep(1000);
+            Assert.False(status.Check(GlobalEvents.WaitNetwork));
+            Assert.False(server.Pending());
+
+            ClientParams present = new ClientParams();
+            present.SetConnectInfoIPv4(NetworkLibs.GetNetworkInterfaceList().First(p => p.IPAddressV4 != "").MACAddress, false, "", "", "127.0.0.1", IPAddress.Loopback, port);
+            ClientSystem.Start(present);
+            Accept(server, 5000).Close();
+            server.Stop();
+        }
+
+        [Fact]
         public void J13_WakeOnLanSendsTheMagicPacketToPort9BeforeConnecting()
         {
             TcpListener server = new TcpListener(IPAddress.Loopback, 0);
