@@ -31,10 +31,10 @@ namespace eSavingTests
             status.Dispose();
         }
 
-        static ClientParams IPv4Params(int port, bool wol = false, string hostMAC = "", string wolAddress = "")
+        static ClientParams IPv4Params(int port, bool wol = false, string hostMAC = "", string wolAddress = "", string localMAC = "")
         {
             ClientParams cp = new ClientParams();
-            cp.SetConnectInfoIPv4("", wol, hostMAC, wolAddress, "127.0.0.1", IPAddress.Loopback, port);
+            cp.SetConnectInfoIPv4(localMAC, wol, hostMAC, wolAddress, "127.0.0.1", IPAddress.Loopback, port);
             return cp;
         }
 
@@ -129,17 +129,13 @@ namespace eSavingTests
             TcpListener server = new TcpListener(IPAddress.Loopback, 0);
             server.Start();
             int port = ((IPEndPoint)server.LocalEndpoint).Port;
-            ClientParams absent = new ClientParams();
-            absent.SetConnectInfoIPv4("00-00-5E-00-53-FF", false, "", "", "127.0.0.1", IPAddress.Loopback, port);
-            ClientSystem.Start(absent);
+            ClientSystem.Start(IPv4Params(port, localMAC: "00-00-5E-00-53-FF"));
             Assert.True(WaitFor(() => status.Check(GlobalEvents.WaitMasterLoopStart), 2000));
             Thread.Sleep(1000);
             Assert.False(status.Check(GlobalEvents.WaitNetwork));
             Assert.False(server.Pending());
 
-            ClientParams present = new ClientParams();
-            present.SetConnectInfoIPv4(NetworkLibs.GetNetworkInterfaceList().First(p => p.IPAddressV4 != "").MACAddress, false, "", "", "127.0.0.1", IPAddress.Loopback, port);
-            ClientSystem.Start(present);
+            ClientSystem.Start(IPv4Params(port, localMAC: NetworkLibs.GetNetworkInterfaceList().First(p => p.IPAddressV4 != "").MACAddress));
             Accept(server, 5000).Close();
             server.Stop();
         }
