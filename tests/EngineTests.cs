@@ -135,7 +135,7 @@ namespace eSavingTests
             Assert.False(status.Check(GlobalEvents.WaitNetwork));
             Assert.False(server.Pending());
 
-            ClientSystem.Start(IPv4Params(port, localMAC: NetworkLibs.GetNetworkInterfaceList().First(p => p.IPAddressV4 != "").MACAddress));
+            ClientSystem.Start(IPv4Params(port, localMAC: SettingsTests.ThisMachinesMAC()));
             Accept(server, 5000).Close();
             server.Stop();
         }

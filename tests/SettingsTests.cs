@@ -12,7 +12,7 @@ namespace eSavingTests
 {
     public class SettingsTests
     {
-        static string ThisMachinesMAC()
+        internal static string ThisMachinesMAC()
         {
             return NetworkLibs.GetNetworkInterfaceList().First(ip => ip.IPAddressV4 != "").MACAddress;
         }

@@ -48,6 +48,7 @@ namespace HealthServer
             Timer requests = new Timer(_ => Send(stream, peer, 0), null, RequestInterval, RequestInterval);
             FIFOStream received = new FIFOStream();
             sHDR hdr = null;
+            int headerSize = new sHDR().Sizeof();
             byte[] buf = new byte[1024];
             try
             {
@@ -59,7 +60,7 @@ namespace HealthServer
                     {
                         if (hdr == null)
                         {
-                            if (received.Length < new sHDR().Sizeof())
+                            if (received.Length < headerSize)
                                 break;
                             hdr = new sHDR();
                             hdr.Deserialize(received);
