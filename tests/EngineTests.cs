@@ -141,6 +141,52 @@ namespace eSavingTests
         }
 
         [Fact]
+        public void J12_AfterATimedOutTryTheNextTryConnectsForReal()
+        {
+            foreach (IPAddress address in new[] { IPAddress.Loopback, IPAddress.IPv6Loopback })
+            {
+                // With its accept queue full, the server drops the client's SYNs, so the first
+                // try runs its whole 15 s; the queue is drained just after that.
+                TcpListener server = new TcpListener(address, 0);
+                server.Start(1);
+                int port = ((IPEndPoint)server.LocalEndpoint).Port;
+                TcpClient[] waiting = { new TcpClient(address.AddressFamily), new TcpClient(address.AddressFamily) };
+                foreach (TcpClient c in waiting)
+                    c.Connect(address, port);
+                ClientParams cp = new ClientParams();
+                if (address.Equals(IPAddress.Loopback))
+                    cp.SetConnectInfoIPv4("", false, "", "", "127.0.0.1", address, port);
+                else
+                    cp.SetConnectInfoIPv6("", false, "", "", "::1", address, port);
+                ClientSystem.Start(cp);
+                Thread.Sleep(15500);
+                server.AcceptTcpClient().Close();
+                server.AcceptTcpClient().Close();
+
+                // The second try gets through at its next SYN; the next cycle would only come 10 s later.
+                Accept(server, 6000).Close();
+                ClientSystem.Stop();
+                foreach (TcpClient c in waiting)
+                    c.Close();
+                server.Stop();
+            }
+        }
+
+        [Fact]
+        public void J12_StopEndsAClientWhoseConnectThrowsAtOnce()
+        {
+            // Port 70000 is out of range, so every try throws before it waits.
+            ClientParams v6 = new ClientParams();
+            v6.SetConnectInfoIPv6("", false, "", "", "::1", IPAddress.IPv6Loopback, 70000);
+            foreach (ClientParams cp in new[] { IPv4Params(70000), v6 })
+            {
+                ClientSystem.Start(cp);
+                Thread.Sleep(500);
+                Assert.True(Task.Run(() => ClientSystem.Stop()).Wait(5000), "Stop did not return");
+            }
+        }
+
+        [Fact]
         public void J13_WakeOnLanSendsTheMagicPacketToPort9BeforeConnecting()
         {
             TcpListener server = new TcpListener(IPAddress.Loopback, 0);

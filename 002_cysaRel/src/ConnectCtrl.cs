@@ -274,6 +274,8 @@ namespace cysaRel
             {
                 OutputLog(LogLevel.LogLevel_Critical, "Dispose Exception Catch " + e.ToString());
             }
+            // The handler is removed when the thread ends; the next Start adds it again.
+            NetworkChange.NetworkAddressChanged -= new NetworkAddressChangedEventHandler(NetworkChange_NetworkAddressChanged);
             OutputLog(LogLevel.LogLevel_Trace, "Thread End");
         }
 

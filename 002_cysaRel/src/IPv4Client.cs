@@ -24,6 +24,8 @@ namespace cysaRel
         private sHDR recvHDR = new sHDR();
         private bool bRecving = false;
         private GlobalSharedClientCtrl gsc;
+        // 接続試行中のソケット。前の試行のソケットからの接続結果は無視する
+        private Socket connecting;
 
         // クライアントの初期化
         public override void Initialize(List<ManualResetEvent> eventList)
@@ -173,8 +175,6 @@ namespace cysaRel
                         }
                         if (bRecving)
                         {
-                            if (msRecv.Length < recvHDR.Length)
-                                break;
                             // On a bad ID the whole buffer is dropped and parsing restarts at the
                             // next header.
                             if (recvHDR.ID != 0x1F96)
@@ -184,6 +184,8 @@ namespace cysaRel
                                 bRecving = false;
                                 continue;
                             }
+                            if (msRecv.Length < recvHDR.Length)
+                                break;
                             bRecving = DispatchRecvMsg(sock);
                         }
                     }
@@ -253,6 +255,13 @@ namespace cysaRel
                     sock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                     // ソケットのオブジェクトにつなげられる
                     // 暗黙的にBindされる
+                    lock (events)
+                    {
+                        // Each attempt starts with clientclose cleared, so only this attempt's
+                        // failure ends its wait.
+                        connecting = sock;
+                        events[(int)NetworkCoreEvents.clientclose].Reset();
+                    }
                     sock.BeginConnect(pms.IPAddress, pms.IPv4Port, ConnectResult, sock);
 
                     // A failed connect sets clientclose, which falls through to the retry count.
@@ -281,7 +290,7 @@ namespace cysaRel
                 catch (Exception e)
                 {
                     OutputLog(LogLevel.LogLevel_Error, "Exception Catch " + e.ToString());
-
+                    no++;
                 } 
                 finally
                 {
@@ -307,19 +316,25 @@ namespace cysaRel
             {
                 Socket sock = (Socket)(ar.AsyncState); 
 
-                // 成功
-                if (sock.Connected)
+                lock (events)
                 {
-                    events[(int)NetworkCoreEvents.clientconnect].Set();
-                }
-                // 失敗
-                else
-                {
-                    events[(int)NetworkCoreEvents.clientclose].Set();
+                    // A socket that an earlier attempt closed signals nothing.
+                    if (sock != connecting)
+                        return;
+                    // 成功
+                    if (sock.Connected)
+                    {
+                        events[(int)NetworkCoreEvents.clientconnect].Set();
+                    }
+                    // 失敗
+                    else
+                    {
+                        events[(int)NetworkCoreEvents.clientclose].Set();
+                    }
                 }
 
                 // EndConnect is called after signalling; if it throws the catch also sets
-                // clientclose.
+                // clientclose while this socket's attempt is still the current one.
                 sock.EndConnect(ar);
 
             }
@@ -329,7 +344,11 @@ namespace cysaRel
                 Console.WriteLine(e);
                 try
                 {
-                    events[(int)NetworkCoreEvents.clientclose].Set();
+                    lock (events)
+                    {
+                        if (ar.AsyncState == connecting)
+                            events[(int)NetworkCoreEvents.clientclose].Set();
+                    }
                 }
                 catch
                 {

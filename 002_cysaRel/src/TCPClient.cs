@@ -54,7 +54,8 @@ namespace cysaRel
             }
 
             //マジックパケットを指定したホスト宛に送信
-            con.Send(magicPacket, magicPacket.Length, target);
+            using (con)
+                con.Send(magicPacket, magicPacket.Length, target);
         }
     }
 }
