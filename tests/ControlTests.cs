@@ -64,14 +64,28 @@ namespace eSavingTests
                 Assert.Equal("IPアドレスのフォーマットが正しくありません。", ip.IPAddressCheck());
 
                 // A digit that would make a part exceed 255 is swallowed, as is a letter; '.'
-                // moves to the next part.
+                // moves to the next part. The caret stands after "25".
                 ip.Text = "25.1.1.1";
+                Part(ip, "dec1").Select(2, 0);
                 Assert.True(Press(Part(ip, "dec1"), '6').Handled);
                 Assert.False(Press(Part(ip, "dec1"), '5').Handled);
                 Assert.True(Press(Part(ip, "dec1"), 'x').Handled);
                 Part(ip, "dec1").Focus();
                 Assert.True(Press(Part(ip, "dec1"), '.').Handled);
                 Assert.Same(Part(ip, "dec2"), ip.ActiveControl);
+
+                // The digit is checked where it goes: before "12" a '3' gives 312; over a
+                // selected "255" a '1' gives 1.
+                ip.Text = "12.255.1.1";
+                Part(ip, "dec1").Select(0, 0);
+                Assert.True(Press(Part(ip, "dec1"), '3').Handled);
+                Part(ip, "dec2").SelectAll();
+                Assert.False(Press(Part(ip, "dec2"), '1').Handled);
+
+                // Ctrl+V with text that is no address pastes nothing.
+                Clipboard.SetText("10.0.0");
+                Assert.True(Press(Part(ip, "dec1"), (char)22).Handled);
+                Assert.Equal("12.255.1.1", ip.Text);
             });
         }
     }

@@ -33,6 +33,22 @@ namespace eSavingTests
                 Assert.Equal(1, received.MsgType);
                 Assert.Equal(7u, received.Length);
             }
+
+            // Sizeof counts what Serialize writes: a bool as one byte, and no readonly field.
+            using (FIFOStream fifo = new FIFOStream())
+            {
+                Flags flags = new Flags();
+                flags.Serialize(fifo);
+                Assert.Equal(fifo.Length, flags.Sizeof());
+            }
+        }
+
+        class Flags : BinarySerialize
+        {
+            public bool On = true;
+            public bool[] Bits = new bool[3];
+            public readonly int Fixed = 5;
+            public int Value = 9;
         }
 
         [Fact]
@@ -86,6 +102,11 @@ namespace eSavingTests
                 byte[] rest = new byte[10];
                 Assert.Equal(3, fifo.Read(rest, 0, 10));
                 Assert.Equal(new byte[] { 7, 8, 9 }, rest.Take(3));
+
+                // Moving the position forward passes over unread bytes.
+                fifo.Write(new byte[] { 1, 2, 3 }, 0, 3);
+                fifo.Position = fifo.Position + 1;
+                Assert.Equal(new byte[] { 2, 3 }, fifo.ToArray());
 
                 fifo.Write(new byte[] { 1, 2 }, 0, 2);
                 fifo.RemoveDatas(-1);

@@ -40,7 +40,7 @@ namespace melreVel
                     case "Boolean": fieldInfo.SetValue(this, br.ReadBoolean()); break;
                     case "Byte": fieldInfo.SetValue(this, br.ReadByte()); break;
                     // ReadChar decodes one character with the reader's default UTF-8 encoding, so
-                    // it may use more than one byte. Sizeof counts a char as one byte.
+                    // it may use more than one byte, as Sizeof counts it.
                     case "Char": fieldInfo.SetValue(this, br.ReadChar()); break;
                     case "Decimal": fieldInfo.SetValue(this, br.ReadDecimal()); break;
                     case "Double": fieldInfo.SetValue(this, br.ReadDouble()); break;
@@ -62,16 +62,16 @@ namespace melreVel
                         break;
                     case "Byte[]":
                         byte[] value1x = (byte[])fieldInfo.GetValue(this);
-                        // ReadBytes returns fewer bytes than asked for at the end of the stream,
-                        // and the shorter array then replaces the field. That changes later Sizeof
-                        // results.
-                        fieldInfo.SetValue(this, br.ReadBytes(value1x.Length));
+                        // ReadBytes returns fewer bytes than asked for at the end of the stream;
+                        // that ends the read as the other fields do, and the field keeps its length.
+                        byte[] read1x = br.ReadBytes(value1x.Length);
+                        if (read1x.Length < value1x.Length) throw new EndOfStreamException();
+                        fieldInfo.SetValue(this, read1x);
                         break;
                     case "Char[]":
                         char[] value2x = (char[])fieldInfo.GetValue(this);
-                        // The character count comes from the existing array, but the byte count
-                        // depends on the UTF-8 content. Non-ASCII text takes more bytes than
-                        // Sizeof reports.
+                        // The character count comes from the existing array; the byte count
+                        // depends on the UTF-8 content, as Sizeof counts it.
                         fieldInfo.SetValue(this, br.ReadChars(value2x.Length));
                         break;
                     case "Decimal[]":
@@ -269,18 +269,18 @@ namespace melreVel
             FieldInfo[] fi = t.GetFields();
             foreach (FieldInfo fieldInfo in fi)
             {
-                // Unlike Serialize and Deserialize, this does not skip readonly (IsInitOnly)
-                // fields, so a readonly field adds to the size but is never written.
-                if ((fieldInfo.IsStatic == true) ||
+                // Skips the same fields as Serialize and Deserialize.
+                if ((fieldInfo.IsInitOnly == true) ||
+                    (fieldInfo.IsStatic == true) ||
                     (fieldInfo.IsNotSerialized == true)) continue;
 
                 switch (fieldInfo.FieldType.Name)
                 {
-                    // A bool counts as 4 bytes here, but BinaryWriter writes a bool as 1 byte.
-                    case "Boolean": len += 4; break;
+                    // BinaryWriter writes a bool as 1 byte.
+                    case "Boolean": len += 1; break;
                     case "Byte": len++; break;
-                    // A char counts as 1 byte, which matches only ASCII text under UTF-8.
-                    case "Char": len += 1; break;
+                    // A char is written as UTF-8, so it counts its UTF-8 bytes.
+                    case "Char": len += Encoding.UTF8.GetByteCount(new char[] { (char)fieldInfo.GetValue(this) }); break;
                     case "Decimal": len += 16; break;
                     case "Double": len += 8; break;
                     case "Int16": len += 2; break;
@@ -293,9 +293,8 @@ namespace melreVel
                     case "UInt64": len += 8; break;
                     case "Boolean[]":
                         bool[] value0x = (bool[])fieldInfo.GetValue(this);
-                        // Each bool array element counts as 4 bytes here, although each one is
-                        // written as a single byte.
-                        len += value0x.Length * 4;
+                        // Each bool array element is written as a single byte.
+                        len += value0x.Length;
                         break;
                     case "Byte[]":
                         byte[] value1x = (byte[])fieldInfo.GetValue(this);
@@ -303,7 +302,7 @@ namespace melreVel
                         break;
                     case "Char[]":
                         char[] value2x = (char[])fieldInfo.GetValue(this);
-                        len += value2x.Length;
+                        len += Encoding.UTF8.GetByteCount(value2x);
                         break;
                     case "Decimal[]":
                         decimal[] value3x = (decimal[])fieldInfo.GetValue(this);

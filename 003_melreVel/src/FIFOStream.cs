@@ -55,6 +55,8 @@ namespace melreVel
                 if (iOffset + iLength < value)
                     throw new OutOfMemoryException();
 
+                // The bytes passed over are no longer unread.
+                iLength -= value - iOffset;
                 iOffset = value;
             }
         }

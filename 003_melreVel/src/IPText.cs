@@ -166,9 +166,15 @@ namespace melreVel
                     }
                     break;
                 // Ctrl+V pastes through the Text setter and replaces all four fields. Clipboard
-                // text the setter rejects throws from here.
+                // text the setter rejects is not pasted.
                 case (char)22:
-                    Text = Clipboard.GetText();
+                    try
+                    {
+                        Text = Clipboard.GetText();
+                    }
+                    catch
+                    {
+                    }
                     e.Handled = true;
                     break;
                 case '0':
@@ -193,12 +199,13 @@ namespace melreVel
                     }
                     else
                     {
-                        string text = ctlHit.Text;
-                        text += e.KeyChar;
+                        // The digit replaces the selection at the caret, as the field will show it.
+                        TextBox box = (TextBox)ctlHit;
+                        string text = box.Text.Remove(box.SelectionStart, box.SelectionLength).Insert(box.SelectionStart, e.KeyChar.ToString());
                         try
                         {
-                            // The digit is checked as if appended, so "25" plus '6' gives 256 and
-                            // is dropped, while "25" plus '5' is kept.
+                            // "25" plus '6' at the end gives 256 and is dropped, while "25" plus
+                            // '5' is kept.
                             int conv = Convert.ToInt32(text);
                             if (conv > 255)
                             {
