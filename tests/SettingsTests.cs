@@ -87,8 +87,16 @@ namespace eSavingTests
                 FormDriver.Field<MACText>(form, "htIPv4").Text = "00-1A-2B-3C-4D-5E";
                 FormDriver.Field<IPText>(form, "ipBroadcast").Text = "127..0.1";
                 Assert.Equal("エラー: IPアドレスのフォーマットが正しくありません。", save());
+                Assert.Equal(before, File.ReadAllText(FormDriver.ConfigPath));
+
+                // A config.xml that cannot be saved is reported, and nothing about the service follows.
+                FormDriver.Field<IPText>(form, "ipBroadcast").Text = "127.0.0.1";
+                File.Delete(FormDriver.ConfigPath);
+                var shown = FormDriver.AnswerBoxes(DialogResult.OK, DialogResult.OK);
+                FormDriver.Field<Button>(form, "btnOK").PerformClick();
+                Assert.Equal(2, shown.Count);
+                Assert.StartsWith("エラー: 設定値の保存に失敗しました [", shown[1]);
             });
-            Assert.Equal(before, File.ReadAllText(FormDriver.ConfigPath));
         }
 
         [Fact]
@@ -131,6 +139,7 @@ namespace eSavingTests
                 Assert.Equal("26001", FormDriver.Field<MaskedTextBox>(form, "mtIPv4Port").Text);
                 Assert.True(FormDriver.Field<CheckBox>(form, "cbWOL").Checked);
                 Assert.Equal("00-1A-2B-3C-4D-5E", FormDriver.Field<MACText>(form, "htIPv4").Text);
+                Assert.Equal("127.0.0.1", FormDriver.Field<IPText>(form, "ipBroadcast").Text);
                 Assert.False(FormDriver.Field<CheckBox>(form, "cbAllListen").Checked);
                 Assert.Equal(mac, FormDriver.Field<ListView>(form, "lvAdapters").SelectedItems.Cast<ListViewItem>().Single().SubItems[2].Text);
             });

@@ -3,6 +3,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Net.NetworkInformation;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
@@ -102,6 +103,14 @@ namespace dalvaRix
                 mtIPv4Port.Text = clientSetting.IPv4Port.ToString();
                 cbWOL.Checked = clientSetting.WOLEnabled;
                 htIPv4.Text = clientSetting.HostMAC;
+                // A stored broadcast address that is empty or malformed leaves the field as it is.
+                try
+                {
+                    ipBroadcast.Text = clientSetting.WOLBroadcastIPAddress;
+                }
+                catch
+                {
+                }
                 // An empty MACAddress is what btnOK_Click saves when [使用しない] is checked, so this
                 // restores that choice.
                 if (clientSetting.MACAddress == "")
@@ -430,7 +439,7 @@ namespace dalvaRix
             {
                 clientSetting.SetConnectInfoIPv6(macAdd, cbWOL.Checked, htIPv6.Text, ipBroadcast.Text, txtIPv6Address.Text, ipv6, Convert.ToInt32(mtIPv6Port.Text));
             }
-            SaveConfigParams();
+            if (!SaveConfigParams()) return;
 
             //サービスコントロールを取得
             ServiceController sc;
@@ -579,17 +588,19 @@ namespace dalvaRix
             {
                 // Reading Status throws when no service of this name is installed. That case shows
                 // "状態異常" and disables cbServiceSetup.
-                ServiceController sc = new ServiceController(ServiceName);
-                if (sc.Status == ServiceControllerStatus.Running)
+                using (ServiceController sc = new ServiceController(ServiceName))
                 {
-                    pbServiceStatus.BackgroundImage = global::dalvaRix.Properties.Resources.enabled;
-                    str = "稼働中";
-                    ret = true;
-                }
-                else
-                {
-                    pbServiceStatus.BackgroundImage = global::dalvaRix.Properties.Resources.disabled;
-                    str = "停止中";
+                    if (sc.Status == ServiceControllerStatus.Running)
+                    {
+                        pbServiceStatus.BackgroundImage = global::dalvaRix.Properties.Resources.enabled;
+                        str = "稼働中";
+                        ret = true;
+                    }
+                    else
+                    {
+                        pbServiceStatus.BackgroundImage = global::dalvaRix.Properties.Resources.disabled;
+                        str = "停止中";
+                    }
                 }
                 cbServiceSetup.Enabled = true;
             }
@@ -729,7 +740,7 @@ namespace dalvaRix
         {
             // Entries are timestamped to the minute. The list is capped at 1000 entries, dropping
             // the oldest first.
-            lbLog.Items.Add($"{DateTime.Now.ToString("yyyy/MM/dd hh:mm")} {msg}");
+            lbLog.Items.Add($"{DateTime.Now.ToString("yyyy/MM/dd HH:mm")} {msg}");
             while (lbLog.Items.Count > 1000) lbLog.Items.RemoveAt(0);
             // Selecting the last entry scrolls the list to the newest line.
             lbLog.SelectedIndex = lbLog.Items.Count - 1;
@@ -843,7 +854,7 @@ namespace dalvaRix
         /// <summary>
         /// 設定ファイル保存メソッド
         /// </summary>
-        private void SaveConfigParams()
+        private bool SaveConfigParams()
         {
             try
             {
@@ -857,10 +868,10 @@ namespace dalvaRix
                 XmlElement xmlnp = xdoc["Setting"]["NetworkConfig"];
 
                 //IPv4接続設定をクリアする
-                foreach (XmlNode anode in xmlnp["InterfaceListIPv4"].ChildNodes)
+                foreach (XmlNode anode in xmlnp["InterfaceListIPv4"].ChildNodes.Cast<XmlNode>().ToList())
                     xmlnp["InterfaceListIPv4"].RemoveChild(anode);
                 //IPv6接続設定をクリアする
-                foreach (XmlNode anode in xmlnp["InterfaceListIPv6"].ChildNodes)
+                foreach (XmlNode anode in xmlnp["InterfaceListIPv6"].ChildNodes.Cast<XmlNode>().ToList())
                     xmlnp["InterfaceListIPv6"].RemoveChild(anode);
 
                 //接続設定を登録
@@ -940,14 +951,16 @@ namespace dalvaRix
                     xmlnp["InterfaceListIPv6"].PrependChild(conSet);
                 }
 
-                // Save errors reach only the console. btnOK_Click goes on to offer a service
-                // restart regardless.
+                // A save error is shown, and btnOK_Click then stops before the service part.
                 xdoc.Save(AppDomain.CurrentDomain.BaseDirectory + Path.DirectorySeparatorChar + "config.xml");
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex);
+                MessageBox.Show($"設定値の保存に失敗しました [{ex.Message}]", "エラー", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return false;
             }
+            return true;
         }
         #endregion
 
