@@ -153,10 +153,8 @@ namespace eSavingTests
                 TcpClient[] waiting = { new TcpClient(address.AddressFamily), new TcpClient(address.AddressFamily) };
                 foreach (TcpClient c in waiting)
                     c.Connect(address, port);
-                ClientParams cp = new ClientParams();
-                if (address.Equals(IPAddress.Loopback))
-                    cp.SetConnectInfoIPv4("", false, "", "", "127.0.0.1", address, port);
-                else
+                ClientParams cp = IPv4Params(port);
+                if (address.Equals(IPAddress.IPv6Loopback))
                     cp.SetConnectInfoIPv6("", false, "", "", "::1", address, port);
                 ClientSystem.Start(cp);
                 Thread.Sleep(15500);
