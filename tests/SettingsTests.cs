@@ -193,7 +193,7 @@ namespace eSavingTests
             FormDriver.WriteConfig(true, "");
             FormDriver.RunProgram(new string[0], form =>
             {
-                LinkLabel contact = FormDriver.Field<LinkLabel>(form, "llridele");
+                LinkLabel contact = FormDriver.Field<LinkLabel>(form, "llContact");
                 FormDriver.Field<TabControl>(form, "tabMain").SelectedIndex = 2;
                 Func<bool[]> shown = () => new[] { "lblVersion", "txtCopylight", "lnkMelroraWWW", "lnkMelroraMail" }.Select(n => FormDriver.Field<Control>(form, n).Visible).ToArray();
                 Assert.Equal(new[] { true, true, false, false }, shown());

@@ -81,7 +81,7 @@ namespace dalvaRix
             this.label9 = new System.Windows.Forms.Label();
             this.htIPv4 = new melreVel.MACText();
             this.ipBroadcast = new melreVel.IPText();
-            this.tabAbort = new System.Windows.Forms.TabPage();
+            this.tabAbout = new System.Windows.Forms.TabPage();
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this.panel2 = new System.Windows.Forms.Panel();
             this.panel4 = new System.Windows.Forms.Panel();
@@ -95,7 +95,7 @@ namespace dalvaRix
             this.lblModule = new System.Windows.Forms.Label();
             this.pictureBox2 = new System.Windows.Forms.PictureBox();
             this.panel3 = new System.Windows.Forms.Panel();
-            this.llridele = new System.Windows.Forms.LinkLabel();
+            this.llContact = new System.Windows.Forms.LinkLabel();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.timerStatusCheck = new System.Windows.Forms.Timer(this.components);
             this.ttmegaloClient = new System.Windows.Forms.ToolTip(this.components);
@@ -116,7 +116,7 @@ namespace dalvaRix
             this.tabNetworkConfig.SuspendLayout();
             this.groupBox7.SuspendLayout();
             this.groupBox6.SuspendLayout();
-            this.tabAbort.SuspendLayout();
+            this.tabAbout.SuspendLayout();
             this.tableLayoutPanel1.SuspendLayout();
             this.panel2.SuspendLayout();
             this.panel4.SuspendLayout();
@@ -373,7 +373,7 @@ namespace dalvaRix
             // 
             this.tabMain.Controls.Add(this.tabStatus);
             this.tabMain.Controls.Add(this.tabNetworkConfig);
-            this.tabMain.Controls.Add(this.tabAbort);
+            this.tabMain.Controls.Add(this.tabAbout);
             this.tabMain.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabMain.Location = new System.Drawing.Point(0, 0);
             this.tabMain.Name = "tabMain";
@@ -724,15 +724,15 @@ namespace dalvaRix
             this.ipBroadcast.TabIndex = 4;
             this.ipBroadcast.Text = "255.255.255.255";
             // 
-            // tabAbort
+            // tabAbout
             // 
-            this.tabAbort.Controls.Add(this.tableLayoutPanel1);
-            this.tabAbort.Location = new System.Drawing.Point(4, 21);
-            this.tabAbort.Name = "tabAbort";
-            this.tabAbort.Size = new System.Drawing.Size(586, 330);
-            this.tabAbort.TabIndex = 2;
-            this.tabAbort.Text = "バージョン情報";
-            this.tabAbort.UseVisualStyleBackColor = true;
+            this.tabAbout.Controls.Add(this.tableLayoutPanel1);
+            this.tabAbout.Location = new System.Drawing.Point(4, 21);
+            this.tabAbout.Name = "tabAbout";
+            this.tabAbout.Size = new System.Drawing.Size(586, 330);
+            this.tabAbout.TabIndex = 2;
+            this.tabAbout.Text = "バージョン情報";
+            this.tabAbout.UseVisualStyleBackColor = true;
             // 
             // tableLayoutPanel1
             // 
@@ -755,7 +755,7 @@ namespace dalvaRix
             this.panel2.BackColor = System.Drawing.Color.White;
             this.panel2.Controls.Add(this.panel4);
             this.panel2.Controls.Add(this.panel3);
-            this.panel2.Controls.Add(this.llridele);
+            this.panel2.Controls.Add(this.llContact);
             this.panel2.Controls.Add(this.pictureBox1);
             this.panel2.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panel2.Location = new System.Drawing.Point(61, 3);
@@ -880,22 +880,22 @@ namespace dalvaRix
             this.panel3.Size = new System.Drawing.Size(464, 5);
             this.panel3.TabIndex = 3;
             // 
-            // llridele
+            // llContact
             // 
-            this.llridele.AutoSize = true;
-            this.llridele.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(42)))), ((int)(((byte)(45)))), ((int)(((byte)(52)))));
-            this.llridele.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
-            this.llridele.LinkColor = System.Drawing.Color.White;
-            this.llridele.Location = new System.Drawing.Point(363, 7);
-            this.llridele.Name = "llridele";
-            this.llridele.Padding = new System.Windows.Forms.Padding(8);
-            this.llridele.Size = new System.Drawing.Size(87, 28);
-            this.llridele.TabIndex = 2;
-            this.llridele.TabStop = true;
-            this.llridele.Text = "お問い合せ先";
-            this.llridele.MouseLeave += new System.EventHandler(this.llridele_MouseLeave);
-            this.llridele.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.llridele_LinkClicked);
-            this.llridele.MouseMove += new System.Windows.Forms.MouseEventHandler(this.llridele_MouseMove);
+            this.llContact.AutoSize = true;
+            this.llContact.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(42)))), ((int)(((byte)(45)))), ((int)(((byte)(52)))));
+            this.llContact.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
+            this.llContact.LinkColor = System.Drawing.Color.White;
+            this.llContact.Location = new System.Drawing.Point(363, 7);
+            this.llContact.Name = "llContact";
+            this.llContact.Padding = new System.Windows.Forms.Padding(8);
+            this.llContact.Size = new System.Drawing.Size(87, 28);
+            this.llContact.TabIndex = 2;
+            this.llContact.TabStop = true;
+            this.llContact.Text = "お問い合せ先";
+            this.llContact.MouseLeave += new System.EventHandler(this.llContact_MouseLeave);
+            this.llContact.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.llContact_LinkClicked);
+            this.llContact.MouseMove += new System.Windows.Forms.MouseEventHandler(this.llContact_MouseMove);
             // 
             // pictureBox1
             // 
@@ -953,7 +953,7 @@ namespace dalvaRix
             this.groupBox7.PerformLayout();
             this.groupBox6.ResumeLayout(false);
             this.groupBox6.PerformLayout();
-            this.tabAbort.ResumeLayout(false);
+            this.tabAbout.ResumeLayout(false);
             this.tableLayoutPanel1.ResumeLayout(false);
             this.panel2.ResumeLayout(false);
             this.panel2.PerformLayout();
@@ -1018,11 +1018,11 @@ namespace dalvaRix
         private melreVel.MACText htIPv6;
         private melreVel.IPText ipBroadcast;
         private System.Windows.Forms.ToolTip ttmegaloClient;
-        private System.Windows.Forms.TabPage tabAbort;
+        private System.Windows.Forms.TabPage tabAbout;
         private System.Windows.Forms.PictureBox pictureBox1;
         private System.Windows.Forms.Panel panel2;
         private System.Windows.Forms.PictureBox pictureBox2;
-        private System.Windows.Forms.LinkLabel llridele;
+        private System.Windows.Forms.LinkLabel llContact;
         private System.Windows.Forms.Label lblModule;
         private System.Windows.Forms.Label label8;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;

@@ -36,7 +36,7 @@ namespace dalvaRix
                 // behaviour.
                 btnCancel.Text = "閉じる";
                 tabMain.TabPages.Remove(tabStatus);
-                tabMain.TabPages.Remove(tabAbort);
+                tabMain.TabPages.Remove(tabAbout);
             }
             else
             {
@@ -983,28 +983,28 @@ namespace dalvaRix
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void llridele_MouseLeave(object sender, EventArgs e)
+        private void llContact_MouseLeave(object sender, EventArgs e)
         {
             // Restores the designer colours once the pointer leaves.
-            llridele.BackColor = Color.FromArgb(42, 45, 52);
-            llridele.LinkColor = Color.FromArgb(255, 255, 255);
+            llContact.BackColor = Color.FromArgb(42, 45, 52);
+            llContact.LinkColor = Color.FromArgb(255, 255, 255);
         }
         /// <summary>
         /// お問い合せ先表示リンクのマウスが上にある場合
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void llridele_MouseMove(object sender, MouseEventArgs e)
+        private void llContact_MouseMove(object sender, MouseEventArgs e)
         {
-            llridele.BackColor = Color.FromArgb(255, 255, 102);
-            llridele.LinkColor = Color.FromArgb(0, 19, 127);
+            llContact.BackColor = Color.FromArgb(255, 255, 102);
+            llContact.LinkColor = Color.FromArgb(0, 19, 127);
         }
         /// <summary>
         /// お問い合せ情報のリンクを表示する
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void llridele_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void llContact_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // The visibility of lnkMelroraWWW serves as the toggle state between the version text
             // and the contact links.
