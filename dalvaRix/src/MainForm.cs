@@ -532,7 +532,7 @@ namespace dalvaRix
             bool bConnectionStatus = ConnectionStatusUpdate(bServiceStatus);
 
             //接続状態を取得
-            bool bLastConnectionStatus = LastConnectUpdate(bConnectionStatus);
+            LastConnectUpdate(bConnectionStatus);
 
         }
 
@@ -729,7 +729,6 @@ namespace dalvaRix
 
         private void cbServiceSetup_CheckedChanged(object sender, EventArgs e)
         {
-            _ = cbServiceSetup.Checked;
         }
 
         #endregion
@@ -818,10 +817,10 @@ namespace dalvaRix
                 noServiceMode = HelperLibs.TryXMLNodeBool(xdoc, "/Setting/UIConfig", "NoServiceMode", false);
                 ServiceName = HelperLibs.TryXMLNodeString(xdoc, "/Setting/ProgramConfig", "ModuleName", "eSavingClient");
                 //IPv4
-                XmlElement ipv4info = xdoc["Setting"]["NetworkConfig"];
+                XmlElement xmlnp = xdoc["Setting"]["NetworkConfig"];
                 // Only the first ClientInterface is taken (see the break below). Any later entries
                 // are ignored.
-                foreach (XmlNode anode in ipv4info["InterfaceListIPv4"].ChildNodes)
+                foreach (XmlNode anode in xmlnp["InterfaceListIPv4"].ChildNodes)
                 {
                     //ポート番号異常の場合は、既定値を設定
                     int iPort = Convert.ToInt32(anode["Port"].InnerText);
@@ -842,7 +841,7 @@ namespace dalvaRix
                     break;
                 }
                 //IPv6
-                foreach (XmlNode anode in ipv4info["InterfaceListIPv6"].ChildNodes)
+                foreach (XmlNode anode in xmlnp["InterfaceListIPv6"].ChildNodes)
                 {
                 }
             }
