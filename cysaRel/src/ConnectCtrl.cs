@@ -91,9 +91,9 @@ namespace cysaRel
                 thread.IsAlive == true);
         }
 
-        private void OutputLog(LogLevel levelt, string Msg)
+        private void OutputLog(LogLevel level, string Msg)
         {
-            LogCtrl.OutputLog(levelt, Msg);
+            LogCtrl.OutputLog(level, Msg);
         }
 
         private stateCode InterfaceCheck(bool bNoWait)

@@ -72,7 +72,7 @@ namespace cysaRel
                 if (n == (int)NetworkCoreEvents.clienthealth)
                 {
                     events[(int)NetworkCoreEvents.clienthealth].Reset();
-                    gsc.Set(GlobalEvents.peerhealth);;
+                    gsc.Set(GlobalEvents.peerhealth);
                     continue;
                 }
                 if (n == (int)NetworkCoreEvents.clientclose)
@@ -200,7 +200,7 @@ namespace cysaRel
                     {
                         // The event list is cleared on Dispose, so a late callback after disposal
                         // must not index into it.
-                        if (events.Count == 5)
+                        if (events.Count == (int)NetworkCoreEvents.EventCount)
                             events[(int)NetworkCoreEvents.clientclose].Set();
                     }
                     catch
@@ -240,7 +240,6 @@ namespace cysaRel
         // 関数内でブロックされている
         public override stateCode Start(ClientParams cp, GlobalSharedClientCtrl GSC)
         {
-            ClientParams pms = cp;
             stateCode ret = stateCode.falseret;
             gsc = GSC;
             int no = 0;
@@ -262,7 +261,7 @@ namespace cysaRel
                         connecting = sock;
                         events[(int)NetworkCoreEvents.clientclose].Reset();
                     }
-                    sock.BeginConnect(pms.IPAddress, pms.IPv4Port, ConnectResult, sock);
+                    sock.BeginConnect(cp.IPAddress, cp.IPv4Port, ConnectResult, sock);
 
                     // A failed connect sets clientclose, which falls through to the retry count.
                     int n = WaitHandle.WaitAny(events.ToArray(), 15000, false);
@@ -275,7 +274,7 @@ namespace cysaRel
                     {
                         gsc.Set(GlobalEvents.peerconnect);
                         events[(int)NetworkCoreEvents.clientconnect].Reset();
-                        ret = MainLoop(pms, sock);
+                        ret = MainLoop(cp, sock);
                         break;
 
                     }

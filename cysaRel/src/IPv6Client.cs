@@ -204,7 +204,7 @@ namespace cysaRel
                     {
                         // The event list is cleared on Dispose, so a late callback after disposal
                         // must not index into it.
-                        if (events.Count == 5)
+                        if (events.Count == (int)NetworkCoreEvents.EventCount)
                             events[(int)NetworkCoreEvents.clientclose].Set();
                     }
                     catch
@@ -241,7 +241,6 @@ namespace cysaRel
         // 関数内でブロックされている
         public override stateCode Start(ClientParams cp, GlobalSharedClientCtrl GSC)
         {
-            ClientParams pms = cp;
             stateCode ret = stateCode.falseret;
             gsc = GSC;
             int no = 0;
@@ -263,7 +262,7 @@ namespace cysaRel
                         connecting = sock;
                         events[(int)NetworkCoreEvents.clientclose].Reset();
                     }
-                    sock.BeginConnect(pms.IPAddress, pms.IPv6Port, ConnectResult, sock);
+                    sock.BeginConnect(cp.IPAddress, cp.IPv6Port, ConnectResult, sock);
 
                     // A failed connect sets clientclose, which falls through to the retry count.
                     int n = WaitHandle.WaitAny(events.ToArray(), 15000, false);
@@ -278,7 +277,7 @@ namespace cysaRel
                         // there.
                         gsc.Set(GlobalEvents.peerconnect);
                         events[(int)NetworkCoreEvents.clientconnect].Reset();
-                        ret = MainLoop(pms, sock);
+                        ret = MainLoop(cp, sock);
                         break;
 
                     }
@@ -358,9 +357,9 @@ namespace cysaRel
                 }
             }
         }
-        private void OutputLog(LogLevel levelt, string Msg)
+        private void OutputLog(LogLevel level, string Msg)
         {
-            LogCtrl.OutputLog(levelt, Msg);
+            LogCtrl.OutputLog(level, Msg);
         }
     }
 }
