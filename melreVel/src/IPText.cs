@@ -158,7 +158,7 @@ namespace melreVel
                     }
                     e.Handled = true;
                     break;
-                case (char)8:
+                case (char)Keys.Back:
                     // Backspace in an empty field moves back one field. The key is left unhandled.
                     if (ctlHit.Text.Length == 0 && ctlHit.Name != dec1.Name)
                     {

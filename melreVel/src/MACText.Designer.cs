@@ -162,8 +162,8 @@ namespace melreVel
             this.Margin = new System.Windows.Forms.Padding(0);
             this.Name = "MACText";
             this.Size = new System.Drawing.Size(148, 18);
-            this.FontChanged += new System.EventHandler(this.HEXText_FontChanged);
-            this.SizeChanged += new System.EventHandler(this.HEXText_SizeChanged);
+            this.FontChanged += new System.EventHandler(this.MACText_FontChanged);
+            this.SizeChanged += new System.EventHandler(this.MACText_SizeChanged);
             this.tlp.ResumeLayout(false);
             this.tlp.PerformLayout();
             this.ResumeLayout(false);

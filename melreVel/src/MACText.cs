@@ -159,7 +159,7 @@ namespace melreVel
 
                     break;
 
-                case (char)(int)System.Windows.Forms.Keys.Back:
+                case (char)Keys.Back:
 
                     // Backspace in an empty field moves back to the previous one. Focus never
                     // moves before hex1.
@@ -182,13 +182,13 @@ namespace melreVel
             }
         }
 
-        private void HEXText_FontChanged(object sender, EventArgs e)
+        private void MACText_FontChanged(object sender, EventArgs e)
         {
             // Height follows the font: a font height of 12 gives 19.
             this.Height = (Font.Height + 7);
         }
 
-        private void HEXText_SizeChanged(object sender, EventArgs e)
+        private void MACText_SizeChanged(object sender, EventArgs e)
         {
             this.Height = (Font.Height + 7);
         }
