@@ -20,7 +20,7 @@ namespace eSavingTests
         }
 
         [Fact]
-        public void J11_MACTextFormatsFiltersAndChecksItsSixPairs()
+        public void MACTextFormatsFiltersAndChecksItsSixPairs()
         {
             FormDriver.WriteConfig(true, "");
             FormDriver.RunProgram(new string[0], form =>
@@ -46,7 +46,7 @@ namespace eSavingTests
         }
 
         [Fact]
-        public void J11_IPTextRefusesMalformedTextAndChecksEachPart()
+        public void IPTextRefusesMalformedTextAndChecksEachPart()
         {
             FormDriver.WriteConfig(true, "");
             FormDriver.RunProgram(new string[0], form =>

@@ -81,7 +81,7 @@ namespace eSavingTests
         }
 
         [Fact]
-        public void J12_IPv4ClientAnswersRequestsAndReachesPeerHealthOnTheReplyToItsOwnRequest()
+        public void IPv4ClientAnswersRequestsAndReachesPeerHealthOnTheReplyToItsOwnRequest()
         {
             TcpListener server = new TcpListener(IPAddress.Loopback, 0);
             server.Start();
@@ -106,7 +106,7 @@ namespace eSavingTests
         }
 
         [Fact]
-        public void J12_IPv6ClientReachesPeerHealthOnTheServersRequest()
+        public void IPv6ClientReachesPeerHealthOnTheServersRequest()
         {
             TcpListener server = new TcpListener(IPAddress.IPv6Loopback, 0);
             server.Start();
@@ -124,7 +124,7 @@ namespace eSavingTests
         }
 
         [Fact]
-        public void J12_WithALocalMACTheClientWaitsForThatAdapterBeforeConnecting()
+        public void WithALocalMACTheClientWaitsForThatAdapterBeforeConnecting()
         {
             TcpListener server = new TcpListener(IPAddress.Loopback, 0);
             server.Start();
@@ -141,7 +141,7 @@ namespace eSavingTests
         }
 
         [Fact]
-        public void J12_AfterATimedOutTryTheNextTryConnectsForReal()
+        public void AfterATimedOutTryTheNextTryConnectsForReal()
         {
             foreach (IPAddress address in new[] { IPAddress.Loopback, IPAddress.IPv6Loopback })
             {
@@ -171,7 +171,7 @@ namespace eSavingTests
         }
 
         [Fact]
-        public void J12_StopEndsAClientWhoseConnectThrowsAtOnce()
+        public void StopEndsAClientWhoseConnectThrowsAtOnce()
         {
             // Port 70000 is out of range, so every try throws before it waits.
             ClientParams v6 = new ClientParams();
@@ -185,7 +185,7 @@ namespace eSavingTests
         }
 
         [Fact]
-        public void J13_WakeOnLanSendsTheMagicPacketToPort9BeforeConnecting()
+        public void WakeOnLanSendsTheMagicPacketToPort9BeforeConnecting()
         {
             TcpListener server = new TcpListener(IPAddress.Loopback, 0);
             server.Start();
@@ -206,7 +206,7 @@ namespace eSavingTests
         }
 
         [Fact]
-        public void J12_AfterTheServerClosesTheClientClearsPeerConnectAndConnectsAgain()
+        public void AfterTheServerClosesTheClientClearsPeerConnectAndConnectsAgain()
         {
             TcpListener server = new TcpListener(IPAddress.Loopback, 0);
             server.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
@@ -231,7 +231,7 @@ namespace eSavingTests
         }
 
         [Fact]
-        public void J8_StartAndStopButtonsRunTheClientInsideTheWindowInNoServiceMode()
+        public void StartAndStopButtonsRunTheClientInsideTheWindowInNoServiceMode()
         {
             TcpListener server = new TcpListener(IPAddress.Loopback, 0);
             server.Start();

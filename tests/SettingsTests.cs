@@ -24,7 +24,7 @@ namespace eSavingTests
         }
 
         [Fact]
-        public void J4_SaveWritesTheFilledFormIntoConfigXml()
+        public void SaveWritesTheFilledFormIntoConfigXml()
         {
             FormDriver.WriteConfig(true, "");
             string adapter = null;
@@ -54,7 +54,7 @@ namespace eSavingTests
         }
 
         [Fact]
-        public void J4_SaveRefusesEachIncompleteSettingWithItsMessageAndLeavesTheFile()
+        public void SaveRefusesEachIncompleteSettingWithItsMessageAndLeavesTheFile()
         {
             FormDriver.WriteConfig(true, "");
             string before = File.ReadAllText(FormDriver.ConfigPath);
@@ -100,7 +100,7 @@ namespace eSavingTests
         }
 
         [Fact]
-        public void J5_ClearAsksAndThenResetsTheFields()
+        public void ClearAsksAndThenResetsTheFields()
         {
             FormDriver.WriteConfig(true, Interface("", true, "00-1A-2B-3C-4D-5E", "localhost", "26001"));
             FormDriver.RunProgram(new string[0], form =>
@@ -126,7 +126,7 @@ namespace eSavingTests
         }
 
         [Fact]
-        public void J6_TheSavedSettingComesBackWithItsAdapterOrAnyAdapter()
+        public void TheSavedSettingComesBackWithItsAdapterOrAnyAdapter()
         {
             string mac = ThisMachinesMAC();
             FormDriver.WriteConfig(true, Interface(mac, true, "00-1A-2B-3C-4D-5E", "localhost", "26001"));
@@ -156,7 +156,7 @@ namespace eSavingTests
         }
 
         [Fact]
-        public void J7_StatusTabShowsServerTypeAndAServiceWithNoServiceManager()
+        public void StatusTabShowsServerTypeAndAServiceWithNoServiceManager()
         {
             FormDriver.WriteConfig(false, "");
             FormDriver.RunProgram(new string[0], form =>
@@ -174,7 +174,7 @@ namespace eSavingTests
         }
 
         [Fact]
-        public void J9_TheWOLCheckboxEnablesTheMACAndBroadcastFields()
+        public void TheWOLCheckboxEnablesTheMACAndBroadcastFields()
         {
             FormDriver.WriteConfig(true, "");
             FormDriver.RunProgram(new string[0], form =>
@@ -188,7 +188,7 @@ namespace eSavingTests
         }
 
         [Fact]
-        public void J10_TheContactLinkSwitchesBetweenVersionAndLinksAndLightsOnHover()
+        public void TheContactLinkSwitchesBetweenVersionAndLinksAndLightsOnHover()
         {
             FormDriver.WriteConfig(true, "");
             FormDriver.RunProgram(new string[0], form =>

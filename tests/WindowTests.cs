@@ -9,7 +9,7 @@ namespace eSavingTests
     public class WindowTests
     {
         [Fact]
-        public void J1_OpensWithThreeTabsOnTheNetworkTabAndShowsTheVersion()
+        public void OpensWithThreeTabsOnTheNetworkTabAndShowsTheVersion()
         {
             FormDriver.WriteConfig(true, "");
             FormDriver.RunProgram(new string[0], form =>
@@ -22,7 +22,7 @@ namespace eSavingTests
         }
 
         [Fact]
-        public void J2_SetupShowsOnlyTheNetworkTabAndItsCloseButtonEndsTheProgram()
+        public void SetupShowsOnlyTheNetworkTabAndItsCloseButtonEndsTheProgram()
         {
             FormDriver.WriteConfig(true, "");
             bool closedByButton = false;
@@ -41,7 +41,7 @@ namespace eSavingTests
         }
 
         [Fact]
-        public void J3_ListsThisMachinesEthernetAdaptersAndTheCheckboxLocksTheList()
+        public void ListsThisMachinesEthernetAdaptersAndTheCheckboxLocksTheList()
         {
             FormDriver.WriteConfig(true, "");
             var expected = NetworkInterface.GetAllNetworkInterfaces()
